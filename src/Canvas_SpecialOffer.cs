@@ -17,9 +17,8 @@ public class Canvas_SpecialOffer : MonoBehaviour {
 	public void Button_01 () => GameObject.Find("Audio_Controller").SendMessage("Audio_Click", SendMessageOptions.DontRequireReceiver);
 	
 	public void Update () {
-		// On Android the back key arrives as Escape; the click plays here and again inside Close.
+		// On Android the back key arrives as Escape; Close plays the click.
 		if (Input.GetKeyDown(KeyCode.Escape)) {
-			GameObject.Find("Audio_Controller").SendMessage("Audio_Click", SendMessageOptions.DontRequireReceiver);
 			Close();
 		}
 	}

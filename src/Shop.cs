@@ -6,11 +6,7 @@ using UnityEngine;
 /// </summary>
 [System.Serializable]
 public class Shop : MonoBehaviour {
-	/// <summary>
-	/// Right() stops at this value, so with the default of 4 model 5 can never be selected even
-	/// though it has a price and flag.
-	/// </summary>
-	public int player_object_qty = 4;
+	public int player_object_qty = 5;
 	[System.NonSerialized]
 	public static int player_object_02;
 	[System.NonSerialized]
