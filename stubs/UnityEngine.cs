@@ -45,17 +45,14 @@ namespace UnityEngine {
 
 		public static GameObject Find (string name) => scene.Find(o => o.activeSelf && o.name == name);
 
-		/// <summary>Calls the method of that name, without arguments, on each script of this object.</summary>
+		/// <summary>
+		/// Calls the method of that name, without arguments, on each script of this object that has
+		/// it; the scripts only send with DontRequireReceiver, so none having it is no error.
+		/// </summary>
 		public void SendMessage (string methodName, SendMessageOptions options) {
 			var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-			var received = false;
-			foreach (var component in components.ToArray()) {
-				var method = component.GetType().GetMethod(methodName, flags, null, System.Type.EmptyTypes, null);
-				method?.Invoke(component, null);
-				received |= method != null;
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				throw new System.MissingMethodException(name + " has no receiver for " + methodName);
+			foreach (var component in components.ToArray())
+				component.GetType().GetMethod(methodName, flags, null, System.Type.EmptyTypes, null)?.Invoke(component, null);
 		}
 	}
 
@@ -93,7 +90,7 @@ namespace UnityEngine {
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public enum KeyCode { None, Escape }
 
