@@ -123,8 +123,6 @@ public class Shop : MonoBehaviour {
 	/// Recomputes lock state and buttons every frame from the selected index and owned flags.
 	/// </summary>
 	public void Update (){
-		bool x = true;
-
 		if (player_object == 1 && player_object_01 == 1) locked = false;
 		if (player_object == 1 && player_object_01 == 0) locked = true;
 		// The price text is only written for locked models, so an owned model keeps the last price
@@ -145,8 +143,8 @@ public class Shop : MonoBehaviour {
 
 		// Exactly one of Next and Buy is shown: Next for owned models, Buy for locked ones.
 		if (locked == false) button_next.SetActive(true);
-		if (locked == x) button_next.SetActive(false);
+		if (locked == true) button_next.SetActive(false);
 		if (locked == false) button_buy.SetActive(false);
-		if (locked == x) button_buy.SetActive(true);
+		if (locked == true) button_buy.SetActive(true);
 	}
 }
